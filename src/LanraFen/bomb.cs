@@ -1,0 +1,41 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class bomb : MonoBehaviour
+{
+    [SerializeField]
+    private float exDelay = .5f;
+    public Animator animator;
+    private GameManager gameManager;
+
+    private void Start()
+    {
+        gameManager = FindObjectOfType<GameManager>();
+    }
+    private void OnTriggerEnter2D(Collider2D bomb) //Player ile nesneler arasında collider var mı yok mu bakar, varsa aşağıdaki karşılığı döndürür.
+    {
+        if (bomb.tag == "Player") //Çarpışan nesneyi tag'ına bakar, tag'ı Player ise aşağıdaki if else karşılılşır.
+        {
+            StartCoroutine("AnimateAnWait");
+        }
+    }
+    private void OnTriggerStay2D(Collider2D bomb)
+    {
+        if (bomb.tag == "Player")
+        {
+            animator.SetBool("Bombing", false); //anim
+            NewMetod();
+            gameManager.Respawn(); //Mevcut bulunan noktayı tekrardan çağırıyor.
+        }
+    }
+    public IEnumerator AnimateAnWait()
+    {
+        animator.SetBool("Bombing", true);
+        yield return new WaitForSeconds(exDelay);
+    }
+    public IEnumerator NewMetod()
+    {
+        yield return new WaitForSeconds(exDelay);
+    }
+}
