@@ -1,0 +1,86 @@
+using UnityEngine;
+using Xunit;
+using static UnityEngine.Object;
+
+public class JobTests
+{
+    static string Run(params string[] commands) => commands.Aggregate("", (_, command) => Game.Run(command));
+
+    static string Play(params string[] commands)
+    {
+        Game.Load(0);
+        return Run(commands.Prepend("wait 1").Prepend("click playButton").ToArray());
+    }
+
+    [Fact]
+    public void RunAndFace()
+    {
+        Assert.Contains("(1.08, 0.50) grounded", Play("right 10"));
+        var player = FindObjectOfType<playerContoller>();
+        Assert.Equal(6f, player.GetComponent<Animator>().parameters["speed"]);
+        Run("left 1");
+        Assert.Equal(-1, player.transform.localScale.x);
+    }
+
+    [Fact]
+    public void JumpOnlyFromTheGround()
+    {
+        Assert.Contains("(0.00, 1.48) in the air", Play("jump", "wait 10"));
+        Assert.Contains("(0.00, 0.50) grounded", Run("jump", "wait 50"));
+    }
+
+    [Fact]
+    public void CoinsAddTheirGoldOnce() => Assert.EndsWith("Score : 35", Play("right 50", "left 50"));
+
+    [Fact]
+    public void CheckpointTurnsWhite()
+    {
+        Play("right 65");
+        var flag = FindObjectOfType<checkPoint>();
+        Assert.True(flag.checkpointReached && flag.GetComponent<SpriteRenderer>().sprite == flag.whiteFlag);
+    }
+
+    [Fact]
+    public void DeathHidesThePlayerForTheRespawnDelay()
+    {
+        Assert.Contains("(10.08, 0.50) hidden", Play("right 85", "wait 49"));
+        Assert.Contains("(8.00, 0.50) grounded", Run("wait 1"));
+    }
+
+    [Fact]
+    public void BombGoesOffThenRespawnsThePlayer()
+    {
+        Play("left 27");
+        var animator = FindObjectOfType<bomb>().animator;
+        Assert.Equal(true, animator.parameters["Bombing"]);
+        Assert.Contains("hidden", Run("wait 1"));
+        Assert.Equal(false, animator.parameters["Bombing"]);
+    }
+
+    [Fact]
+    public void ExitsLoadTheNextLevelThenTheMenu()
+    {
+        Assert.StartsWith("Level2", Play("right 71", "jump", "right 70"));
+        Game.Load(2);
+        Assert.StartsWith("Menu", Run("wait 1", "right 71", "jump", "right 70"));
+    }
+
+    [Fact]
+    public void CameraAndLightFollowThePlayer()
+    {
+        Assert.Contains("camera (2.44, 0.50)", Play("right 30"));
+        Vector3 camera = FindObjectOfType<camera>().transform.position, light = FindObjectOfType<playerLight>().transform.position;
+        Assert.True(camera.z < -9.9f && light.x > 2 && light.z == 0);
+    }
+
+    [Fact]
+    public void MenuButtons()
+    {
+        Assert.Contains("time 0 | MenuScreen | (-3.24, 0.50) hidden", Play("left 28", "click pauseButton", "right 100"));
+        Assert.Contains("time 1 | InGameScreen | (0.00, 0.50) grounded", Run("click resumeButton", "wait 49"));
+        Assert.EndsWith("Score : 0", Run("right 25", "click restartButton", "wait 1"));
+        Assert.StartsWith("Menu", Run("click menuButton"));
+        Run("click quit");
+        Assert.True(Host.quit);
+    }
+}
