@@ -1,4 +1,3 @@
-// Unity's part: builds the scenes, plays commands from standard input and prints the screen.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -25,8 +25,8 @@ public class JobTests
     [Fact]
     public void JumpOnlyFromTheGround()
     {
-        Assert.Contains("(0.00, 1.48) in the air", Play("jump", "wait 10"));
-        Assert.Contains("(0.00, 0.50) grounded", Run("jump", "wait 50"));
+        Assert.Contains("(7.80, 1.48) in the air", Play("right 65", "jump", "wait 10"));
+        Assert.Contains("(7.80, 0.50) grounded", Run("jump", "wait 50"));
     }
 
     [Fact]
@@ -52,9 +52,10 @@ public class JobTests
     {
         Play("left 27");
         var animator = FindObjectOfType<bomb>().animator;
-        Assert.Equal(true, animator.parameters["Bombing"]);
-        Assert.Contains("hidden", Run("wait 1"));
-        Assert.Equal(false, animator.parameters["Bombing"]);
+        Assert.True(animator.GetBool("Bombing"));
+        Assert.Contains("grounded", Run("wait 21"));
+        Assert.False(animator.GetBool("Bombing"));
+        Assert.Contains("(1.08, 0.50) grounded", Run("wait 54", "right 10"));
     }
 
     [Fact]
@@ -76,8 +77,8 @@ public class JobTests
     [Fact]
     public void MenuButtons()
     {
-        Assert.Contains("time 0 | MenuScreen | (-3.24, 0.50) hidden", Play("left 28", "click pauseButton", "right 100"));
-        Assert.Contains("time 1 | InGameScreen | (0.00, 0.50) grounded", Run("click resumeButton", "wait 49"));
+        Assert.Contains("time 0 | MenuScreen | (1.08, 0.50)", Play("right 10", "click pauseButton", "right 9"));
+        Assert.Contains("time 1 | InGameScreen | (2.16, 0.50)", Run("click resumeButton", "right 9"));
         Assert.EndsWith("Score : 0", Run("right 25", "click restartButton", "wait 1"));
         Assert.StartsWith("Menu", Run("click menuButton"));
         Run("click quit");

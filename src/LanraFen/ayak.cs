@@ -12,6 +12,9 @@ public class ayak : MonoBehaviour
     }
     public void OnTriggerExit2D(Collider2D Player) //karakter yerden kesilince bunu çağır
     {
-        isGrounded = false;
+        if (Player.gameObject.tag == "zemin")
+        {
+            isGrounded = false;
+        }
     }
 }

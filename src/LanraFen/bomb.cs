@@ -22,11 +22,10 @@ public class bomb : MonoBehaviour
     }
     private void OnTriggerStay2D(Collider2D bomb)
     {
-        if (bomb.tag == "Player")
+        if (bomb.tag == "Player" && animator.GetBool("Bombing"))
         {
             animator.SetBool("Bombing", false); //anim
-            NewMetod();
-            gameManager.Respawn(); //Mevcut bulunan noktayı tekrardan çağırıyor.
+            StartCoroutine("NewMetod");
         }
     }
     public IEnumerator AnimateAnWait()
@@ -37,5 +36,6 @@ public class bomb : MonoBehaviour
     public IEnumerator NewMetod()
     {
         yield return new WaitForSeconds(exDelay);
+        gameManager.Respawn(); //Mevcut bulunan noktayı tekrardan çağırıyor.
     }
 }

@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine, not Unity: what the scripts call, and Host, the frame loop.
+// A stand-in for the Unity engine, not Unity.
 using System.Collections;
 using System.Reflection;
 using UnityEngine.SceneManagement;
@@ -90,6 +90,7 @@ public class Animator : Component
 {
     public readonly Dictionary<string, object> parameters = new();
 
+    public bool GetBool(string name) => (bool)parameters[name];
     public void SetBool(string name, bool value) => parameters[name] = value;
     public void SetFloat(string name, float value) => parameters[name] = value;
 }
@@ -123,8 +124,7 @@ public struct Vector3
 
     public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
     {
-        t = Math.Clamp(t, 0, 1);
-        float la = a.magnitude, lb = b.magnitude, angle = MathF.Acos(Math.Clamp((a.x * b.x + a.y * b.y + a.z * b.z) / la / lb, -1, 1));
+        float la = a.magnitude, lb = b.magnitude, angle = MathF.Acos((a.x * b.x + a.y * b.y + a.z * b.z) / la / lb);
         if (!(MathF.Sin(angle) > 1e-5f))
             return a * (1 - t) + b * t;
         return (a * (MathF.Sin((1 - t) * angle) / la) + b * (MathF.Sin(t * angle) / lb)) * ((la + (lb - la) * t) / MathF.Sin(angle));
@@ -158,11 +158,9 @@ public static class Debug
     public static void Log(object message) => Console.Error.WriteLine(message);
 }
 
-public class WaitForSeconds
+public class WaitForSeconds(float seconds)
 {
-    internal float seconds;
-
-    public WaitForSeconds(float seconds) => this.seconds = seconds;
+    internal float seconds = seconds;
 }
 
 public static class Application
