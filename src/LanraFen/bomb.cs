@@ -13,16 +13,16 @@ public class bomb : MonoBehaviour
     {
         gameManager = FindObjectOfType<GameManager>();
     }
-    private void OnTriggerEnter2D(Collider2D bomb) //Player ile nesneler arasında collider var mı yok mu bakar, varsa aşağıdaki karşılığı döndürür.
+    private void OnTriggerEnter2D(Collider2D other) //Player ile nesneler arasında collider var mı yok mu bakar, varsa aşağıdaki karşılığı döndürür.
     {
-        if (bomb.tag == "Player") //Çarpışan nesneyi tag'ına bakar, tag'ı Player ise aşağıdaki if else karşılılşır.
+        if (other.tag == "Player") //Çarpışan nesneyi tag'ına bakar, tag'ı Player ise aşağıdaki if else karşılılşır.
         {
             StartCoroutine("AnimateAnWait");
         }
     }
-    private void OnTriggerStay2D(Collider2D bomb)
+    private void OnTriggerStay2D(Collider2D other)
     {
-        if (bomb.tag == "Player" && animator.GetBool("Bombing"))
+        if (other.tag == "Player" && animator.GetBool("Bombing"))
         {
             animator.SetBool("Bombing", false); //anim
             StartCoroutine("NewMetod");

@@ -18,9 +18,9 @@ public class checkPoint : MonoBehaviour
     }
      
 
-    private void OnTriggerEnter2D(Collider2D chackpoint)
+    private void OnTriggerEnter2D(Collider2D other)
     {
-        if (chackpoint.CompareTag("Player")) 
+        if (other.CompareTag("Player")) 
         {
             checkpointReached = true;
             SR.sprite = whiteFlag;

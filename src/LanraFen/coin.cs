@@ -8,9 +8,9 @@ public class coin : MonoBehaviour
     {
         gameManager = FindObjectOfType<GameManager>();
     }
-    private void OnTriggerEnter2D(Collider2D coin)
+    private void OnTriggerEnter2D(Collider2D other)
     {
-        if (coin.CompareTag("Player")) //çarpışan nesneyi tag'ına bakar, tag'ı Player ise aşağıdaki if else karşılılşır.
+        if (other.CompareTag("Player")) //çarpışan nesneyi tag'ına bakar, tag'ı Player ise aşağıdaki if else karşılılşır.
         {
             gameManager.AddGold(gold);
             Destroy(gameObject);
