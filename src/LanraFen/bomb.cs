@@ -17,7 +17,7 @@ public class bomb : MonoBehaviour
     {
         if (other.tag == "Player") //Çarpışan nesneyi tag'ına bakar, tag'ı Player ise aşağıdaki if else karşılılşır.
         {
-            StartCoroutine("AnimateAnWait");
+            StartCoroutine("AnimateAndWait");
         }
     }
     private void OnTriggerStay2D(Collider2D other)
@@ -25,15 +25,15 @@ public class bomb : MonoBehaviour
         if (other.tag == "Player" && animator.GetBool("Bombing"))
         {
             animator.SetBool("Bombing", false); //anim
-            StartCoroutine("NewMetod");
+            StartCoroutine("WaitAndRespawn");
         }
     }
-    public IEnumerator AnimateAnWait()
+    public IEnumerator AnimateAndWait()
     {
         animator.SetBool("Bombing", true);
         yield return new WaitForSeconds(exDelay);
     }
-    public IEnumerator NewMetod()
+    public IEnumerator WaitAndRespawn()
     {
         yield return new WaitForSeconds(exDelay);
         gameManager.Respawn(); //Mevcut bulunan noktayı tekrardan çağırıyor.
